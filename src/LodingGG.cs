@@ -1,0 +1,6 @@
+/// <summary>
+/// LodingGG declares no members.
+/// </summary>
+public class LodingGG
+{
+}
