@@ -124,16 +124,16 @@ public class Option : MonoBehaviour
     }
 
     /// <summary>
-    /// LoadState runs before the change listeners are added, so on enable GameData is rewritten but
-    /// the icons and volume are not refreshed by that first load.
+    /// LoadState runs after the change listeners are added, so the stored settings set the icons,
+    /// the volume and the vibration on every enable.
     /// </summary>
     public void OnEnable()
     {
-        LoadState();
         soundImageBg.onClick.AddListener(ChangeSoundType);
         shakeImageBg.onClick.AddListener(ChangeShakeType);
         shakeChangeEvent.AddListener(OnShakeChange);
         soundChangeEvent.AddListener(OnSoundChange);
+        LoadState();
     }
 
     void OnSoundChange(OptionType optionType)

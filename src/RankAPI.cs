@@ -7,6 +7,8 @@ public class RankAPI
 {
     public const string MineName = "sample_player";
     static string leaderboardName = "elix.jump.helix.crush.candy.fruit";
+    // The server's base address; RANK_SERVER_URL points the game at another server.
+    static string ServerUrl => Environment.GetEnvironmentVariable("RANK_SERVER_URL") ?? "https://leaderboard.example";
     /// <summary>
     /// 获取排行榜数据
     /// </summary>
@@ -15,7 +17,7 @@ public class RankAPI
         string userId = "USER_ID_PLACEHOLDER";
         HttpClient client = new HttpClient();
 
-        client.Get(new Uri("https://leaderboard.example/get.fcg?" + "leaderboard=" + leaderboardName + "&uid=" + userId), HttpCompletionOption.AllResponseContent, (r) =>
+        client.Get(new Uri(ServerUrl + "/get.fcg?" + "leaderboard=" + leaderboardName + "&uid=" + userId), HttpCompletionOption.AllResponseContent, (r) =>
         {
             var code = (int)r.StatusCode;
             // Only 2xx and 3xx responses are parsed; on any other status the callback is never
@@ -59,7 +61,7 @@ public class RankAPI
         String md5Str =
             MD5Encode.Encode(userId + itemData.score + leaderboardName + token).ToLower();
 
-        string url = "https://leaderboard.example/submit.fcg?uid=" + userId
+        string url = ServerUrl + "/submit.fcg?uid=" + userId
             + "&name=" + Uri.EscapeDataString(itemData.name ?? string.Empty) + "&avatar=" + Uri.EscapeDataString(itemData.avatar ?? string.Empty) + "&score=" + itemData.score + "&leaderboard=" + leaderboardName + "&token=" + md5Str;
 
 

@@ -1,0 +1,6 @@
+public enum RotateType
+{
+    Null,
+    OneWay,
+    Round,
+}

@@ -1,0 +1,9 @@
+public enum SoundType
+{
+    UIClick,
+    SpeedUpBroken,
+    Jump,
+    NomarlBroken,
+    UnlcokSkin,
+    PassLevel,
+}
