@@ -49,7 +49,7 @@ public static class Scenes
             obstacleFloorInterval = 2f,
             levelInterval = 2f,
             floorAngle = 30f,
-            rotateSpeed = 5f,
+            rotateSpeed = 4.5f,
             playerStartPositon = new Vector3(0, 1.5f, 0),
             roundFloorPrefab = Floor("RoundFloor", 4, 0),
             obstaclePrefabs = new[] { Floor("FloorA", 0, 5), Floor("FloorB", 0, 4) },
