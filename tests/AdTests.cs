@@ -8,11 +8,11 @@ public class AdTests : IDislikeInteractionListener
 {
     readonly List<string> heard = new List<string>();
 
-    public void OnSelected(int position, string value) => heard.Add($"selected {position} {value}");
+    void IDislikeInteractionListener.OnSelected(int position, string value) => heard.Add($"selected {position} {value}");
 
-    public void OnCancel() => heard.Add("cancel");
+    void IDislikeInteractionListener.OnCancel() => heard.Add("cancel");
 
-    public void OnRefuse() => heard.Add("refuse");
+    void IDislikeInteractionListener.OnRefuse() => heard.Add("refuse");
 
     [Fact]
     public void SlotTypesAndOrientationsGiveTheirAndroidCodes()

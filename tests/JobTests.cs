@@ -266,14 +266,14 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void RankScreenShowsTheRowsWithBadges()
+    public async System.Threading.Tasks.Task RankScreenShowsTheRowsWithBadges()
     {
         string url = Serve();
         using HttpClient client = new HttpClient();
         foreach ((string uid, int score) in new[] { ("a", 30), ("b", 50), ("c", 10), ("d", 40) })
         {
             string token = MD5Encode.Encode(uid + score + Board + "POST_TOKEN_PLACEHOLDER").ToLower();
-            client.GetStringAsync($"{url}/submit.fcg?uid={uid}&name={uid.ToUpper()}&avatar=&score={score}&leaderboard={Board}&token={token}").Wait();
+            await client.GetStringAsync($"{url}/submit.fcg?uid={uid}&name={uid.ToUpper()}&avatar=&score={score}&leaderboard={Board}&token={token}");
         }
         Open(1);
         Until(() => GameData.rankDatas.RankItemDatas.Count == 4);

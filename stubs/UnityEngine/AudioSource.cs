@@ -8,11 +8,8 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
 
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
             Console.WriteLine($"[sound] {clip?.name} at volume {volume}");
         }
     }
