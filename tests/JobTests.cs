@@ -53,6 +53,19 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void ContactsWaitForAFallingBallAndABlockOfThatKind()
+    {
+        Open(1);
+        Run("land");
+        Assert.Contains("the ball isn't falling", output.ToString());
+        Run("touch", "obstacle", "gap");
+        Assert.Contains("the top floor has nothing for obstacle", output.ToString());
+        Assert.Contains("the top floor has nothing for gap", output.ToString());
+        Assert.Equal(20, Game.levels[0].observableFloors.Count);
+        Assert.Equal(1.5f, Ball.transform.position.y);
+    }
+
+    [Fact]
     public void SwipeTurnsTheTowerWhichSlowsToAStopAfterRelease()
     {
         Open(1);
