@@ -41,9 +41,6 @@ public class MVC : MonoBehaviour
         controller.inputController.startGameEvent.AddListener(view.OnStartGame);
         player.level = controller.gameLevelController.curLevel;
 
-        // The second registration of view.OnPlayerDeath, so that handler runs twice per death.
-        player.deathEvent.AddListener(view.OnPlayerDeath);
-
         player.deathEvent.AddListener(controller.OnDeath);
 
         view.resetEvent.AddListener(player.OnResetGame);

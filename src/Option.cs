@@ -102,6 +102,9 @@ public class Option : MonoBehaviour
     /// </summary>
     void Show()
     {
+        // A hide still sliding back would deactivate the buttons when it completes.
+        soundImageBg.transform.DOKill();
+        shakeImageBg.transform.DOKill();
         soundImageBg.gameObject.SetActive(true);
         shakeImageBg.gameObject.SetActive(true);
         soundImageBg.transform.DOLocalMove(soundPosition.localPosition, duration);

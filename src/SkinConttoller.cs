@@ -29,14 +29,18 @@ public class SkinConttoller : MonoBehaviour
 
     public SkinButton[] buttons;
 
+    UnityAction[] clickActions;
+
     public void OnEnable()
     {
         SetSelecet();
+        clickActions = new UnityAction[buttons.Length];
         for (int i = 0; i < buttons.Length; i++)
         {
-            // ClickAction builds a new delegate on every call, so the one added here cannot be
-            // matched later by a delegate made by another ClickAction call.
-            buttons[i].button.onClick.AddListener(ClickAction(i));
+            // ClickAction builds a new delegate on every call, so the one added here is kept for
+            // OnDisable to remove.
+            clickActions[i] = ClickAction(i);
+            buttons[i].button.onClick.AddListener(clickActions[i]);
         }
         backButton.onClick.AddListener(OnBack);
         LockButton();
@@ -64,7 +68,7 @@ public class SkinConttoller : MonoBehaviour
     {
         for (int i = 0; i < buttons.Length; i++)
         {
-            buttons[i].button.onClick.RemoveListener(ClickAction(i));
+            buttons[i].button.onClick.RemoveListener(clickActions[i]);
         }
         backButton.onClick.RemoveListener(OnBack);
     }

@@ -109,9 +109,8 @@ public class SkinView : MonoBehaviour
 
         previewindex = GameData.UnlockSkinLevel;
         randNumber = RandNotRepeatCoroutine(selectIndex);
-        // StartCoroutine runs the iterator up to its first yield, so Current already holds an
-        // index here.
-        StartCoroutine(randNumber);
+        // One step of the iterator runs it up to its first yield, so Current holds an index here.
+        randNumber.MoveNext();
         int index = (int)randNumber.Current;
         SwapSkin(index);
         ShowPerviewSkin(previewindex);

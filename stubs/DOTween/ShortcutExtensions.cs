@@ -1,4 +1,4 @@
-// Stand-in for DOTween: the tween shortcut that the game calls.
+// Stand-in for DOTween: the tween shortcuts that the game calls.
 using UnityEngine;
 
 namespace DG.Tweening
@@ -13,6 +13,14 @@ namespace DG.Tweening
             Tween tween = new Tween(target, endValue, duration);
             TweenRunner.Add(tween);
             return tween;
+        }
+
+        /// <summary>
+        /// Stops the transform's running tweens where they are, without their OnComplete.
+        /// </summary>
+        public static int DOKill(this Transform target)
+        {
+            return TweenRunner.Kill(target);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace DG.Tweening
 {
     public class Tween
     {
-        readonly Transform target;
+        internal readonly Transform target;
         readonly Vector3 start;
         readonly Vector3 end;
         readonly float duration;

@@ -21,6 +21,11 @@ namespace DG.Tweening
             runner.tweens.Add(tween);
         }
 
+        internal static int Kill(Transform target)
+        {
+            return runner ? runner.tweens.RemoveAll(tween => tween.target == target) : 0;
+        }
+
         void Update()
         {
             foreach (Tween tween in tweens.ToArray())
