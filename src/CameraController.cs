@@ -17,7 +17,7 @@ public class CameraController : MonoBehaviour
     public void Awake()
     {
         camera = Camera.main;
-        OpenCameraFlollow();
+        OpenCameraFollow();
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ public class CameraController : MonoBehaviour
         StopCoroutine(enumerator);
     }
 
-    public void OpenCameraFlollow()
+    public void OpenCameraFollow()
     {
         enumerator = CameraFollow();
         StartCoroutine(enumerator);

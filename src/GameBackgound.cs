@@ -19,7 +19,7 @@ public class GameBackgound : MonoBehaviour
         nomarlImage.sprite = sprite[GameData.SelectSkinIndex];
     }
 
-    public void SetBackgound(int index)
+    public void SetBackground(int index)
     {
         nomarlImage.sprite = sprite[index];
     }

@@ -25,7 +25,7 @@ public class GameLevelController : MonoBehaviour
 
     public UnityAction<int> passLevelAction;
 
-    public UnityAction<float> LevelProgreessChangeAction;
+    public UnityAction<float> LevelProgressChangeAction;
 
     private ObstaclesConfig obstaclesConfig;
 
@@ -116,9 +116,9 @@ public class GameLevelController : MonoBehaviour
         levelController.startPosition = startPosition;
         levelController.transform.SetParent(levelAxis);
         levelController.CreateLevel();
-        levelController.SetStartPositon();
+        levelController.SetStartPosition();
         levelController.passLevelEevent.AddListener(OnLevelPass);
-        levelController.levelProgressChangeEvent.AddListener(LevelProgreessChangeAction);
+        levelController.levelProgressChangeEvent.AddListener(LevelProgressChangeAction);
         levels.Add(levelController);
     }
 

@@ -39,11 +39,11 @@ public class LevelController : MonoBehaviour
         observableFloors = new CollectionItem<ObstacleFloor>();
         passLevelEevent = new PassLevelEevent();
         levelProgressChangeEvent = new LevelProgressChangeEvent();
-        // Every removal from observableFloors runs RemoeveAction, so progress is reported per
+        // Every removal from observableFloors runs OnFloorRemoved, so progress is reported per
         // floor broken.
-        observableFloors.RemoveAction = RemoeveAction;
+        observableFloors.RemoveAction = OnFloorRemoved;
     }
-    private void RemoeveAction()
+    private void OnFloorRemoved()
     {
         // Share of floors still left. For example, 3 of 10 left gives 0.3, and 0.7 is reported as
         // done.

@@ -5,7 +5,7 @@ public static class LevelControllerExtensions
     /// <summary>
     /// Puts the level back at its configured start position.
     /// </summary>
-    public static void SetStartPositon(this LevelController levelController)
+    public static void SetStartPosition(this LevelController levelController)
     {
         levelController.transform.localPosition = levelController.startPosition;   
     }

@@ -41,7 +41,7 @@ public abstract class LevelDifficultyGenerator
     /// Lower bound for the random obstacle-floor count, capped so it never exceeds FloorCount minus
     /// four. Level 7 gives 7/3*2 = 4.
     /// </summary>
-    int MinRandomRangle
+    int MinRandomRange
     {
         get
         {
@@ -54,7 +54,7 @@ public abstract class LevelDifficultyGenerator
     /// Upper bound, used exclusively by System.Random.Next, so the drawn value is always below it.
     /// Level 7 gives 6.
     /// </summary>
-    int MaxRandomRangle
+    int MaxRandomRange
     {
         get
         {
@@ -79,12 +79,12 @@ public abstract class LevelDifficultyGenerator
     /// Seeded by level, so the same level always draws the same count. Each read builds a new
     /// Random, so every read in one call returns the same value.
     /// </summary>
-    int RandObstaclFloor
+    int RandObstacleFloor
     {
         get
         {
             System.Random rand = new System.Random(RandomSeed);
-            return rand.Next(this.MinRandomRangle, this.MaxRandomRangle);
+            return rand.Next(this.MinRandomRange, this.MaxRandomRange);
         }
     }
 
@@ -117,14 +117,14 @@ public abstract class LevelDifficultyGenerator
         obstacleConstitute.levelType = LevelType.Nomarl;
         // Each tier is rounded separately, so the tier counts can sum to one more or one fewer
         // than the drawn count.
-        obstacleConstitute.mediumObstacleCount = Mathf.RoundToInt(RandObstaclFloor * mediumPercent);
-        obstacleConstitute.higherObstacleCount = Mathf.RoundToInt(RandObstaclFloor * higherPercent);
-        obstacleConstitute.difficultyObstacleCount = Mathf.RoundToInt(RandObstaclFloor * difficultyPercent);
+        obstacleConstitute.mediumObstacleCount = Mathf.RoundToInt(RandObstacleFloor * mediumPercent);
+        obstacleConstitute.higherObstacleCount = Mathf.RoundToInt(RandObstacleFloor * higherPercent);
+        obstacleConstitute.difficultyObstacleCount = Mathf.RoundToInt(RandObstacleFloor * difficultyPercent);
         
         // Two round floors are counted apart from the obstacle tiers.
         obstacleConstitute.roundObstacleCount = 2;
 
-        obstacleConstitute.easyObstacleCount = Mathf.RoundToInt(RandObstaclFloor * easyPercent);
+        obstacleConstitute.easyObstacleCount = Mathf.RoundToInt(RandObstacleFloor * easyPercent);
 
         // The remaining floors become empty ones; the 2 subtracted here matches the two round
         // floors. Drawn count 4, FloorCount 20 gives 14 empty floors.

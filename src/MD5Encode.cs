@@ -12,7 +12,7 @@ public class MD5Encode
         //如果输入字符的内容是中文，用Default编码，输入英文内容，可用Default和ASCII两种编码
         byte[] bytes = Encoding.Default.GetBytes(InitString);
         MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-        byte[] encryptByts = md5.ComputeHash(bytes);
-        return BitConverter.ToString(encryptByts).Replace("-", "");
+        byte[] encryptBytes = md5.ComputeHash(bytes);
+        return BitConverter.ToString(encryptBytes).Replace("-", "");
     }
 }

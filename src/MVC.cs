@@ -19,7 +19,7 @@ public class MVC : MonoBehaviour
     {
         //动作
         controller.inputController.dragEvent.AddListener(model.CentrePillarRotate);
-        controller.inputController.dragEndEvent.AddListener(model.CenmterPillarInertiaRotate);
+        controller.inputController.dragEndEvent.AddListener(model.CentrePillarInertiaRotate);
 
         //Model policy
         player.obstacleEvent.AddListener(model.OnDeleteObstacle);
@@ -33,7 +33,7 @@ public class MVC : MonoBehaviour
         // Plain assignment, so it replaces any delegate already set; the view's += must come after
         // it.
         controller.gameLevelController.passLevelAction = player.PassLevelAction;
-        controller.gameLevelController.LevelProgreessChangeAction += view.levelInfo.OnlevelProgressChange;
+        controller.gameLevelController.LevelProgressChangeAction += view.levelInfo.OnlevelProgressChange;
         controller.gameLevelController.passLevelAction += view.levelInfo.PassLevelAction;
 
         controller.inputController.startGameEvent.AddListener(player.OnStartGame);

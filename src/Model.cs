@@ -34,7 +34,7 @@ public class Model:MonoBehaviour
         levelAxis.Rotate(vector2);
     }
 
-    public void CenmterPillarInertiaRotate(Vector2 direction)
+    public void CentrePillarInertiaRotate(Vector2 direction)
     {
         // Inertia after a drag ends, with a fixed factor of 1.
         levelAxis.RotaryInertia(1,direction);

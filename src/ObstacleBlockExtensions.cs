@@ -2,7 +2,7 @@ using UnityEngine;
 
 static class ObstacleBlockExtensions
 {
-    public static void SetSetObstacleBlock(this ObstacleBlock block, NormalBlock normalBlock)
+    public static void SetObstacleBlock(this ObstacleBlock block, NormalBlock normalBlock)
     {
         // A null normal block leaves the obstacle block untouched.
         if (normalBlock == null)

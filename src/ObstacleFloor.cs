@@ -98,8 +98,8 @@ public class ObstacleFloor:MonoBehaviour
 
         foreach (ObstacleBlock obstacleBlock in obstacleBlocks)
         {
-            NormalBlock normalBlock = GetNomalBlcok();
-            ObstacleBlockExtensions.SetSetObstacleBlock(obstacleBlock, normalBlock);
+            NormalBlock normalBlock = GetNormalBlock();
+            ObstacleBlockExtensions.SetObstacleBlock(obstacleBlock, normalBlock);
 
         }
     }
@@ -112,30 +112,30 @@ public class ObstacleFloor:MonoBehaviour
         GameObject straightPrefab = ObstaclesConfigSingleton.Instance.obstaclesConfig.straightDoorObstaclePrefab;
         foreach (Obstacle obstacle in obstacleType.obstacles)
         {
-            ObstacleBlock instabceObstacleBlock = null;
+            ObstacleBlock instanceObstacleBlock = null;
             switch (obstacle.modelType)
             {
                 case ModelType.Sector:
-                    instabceObstacleBlock = GameObject.Instantiate(sectorPrefab).GetComponent<ObstacleBlock>();
+                    instanceObstacleBlock = GameObject.Instantiate(sectorPrefab).GetComponent<ObstacleBlock>();
                     break;
                 case ModelType.Straight:
-                    instabceObstacleBlock = GameObject.Instantiate(straightPrefab).GetComponent<ObstacleBlock>();
+                    instanceObstacleBlock = GameObject.Instantiate(straightPrefab).GetComponent<ObstacleBlock>();
                     break;
             }
-            if(instabceObstacleBlock!=null)
+            if(instanceObstacleBlock!=null)
             {
-                instabceObstacleBlock.obstacle = obstacle;
-                instabceObstacleBlock.obstcaleFloorGameObject = this.gameObject;
+                instanceObstacleBlock.obstacle = obstacle;
+                instanceObstacleBlock.obstcaleFloorGameObject = this.gameObject;
             }
             // Added even if the block is null, for example with an unknown model type.
-            obstacleBlocks.Add(instabceObstacleBlock);
+            obstacleBlocks.Add(instanceObstacleBlock);
         }
     }
 
     /// <summary>
     /// Returns null when the floor has no NormalBlock.
     /// </summary>
-    NormalBlock GetNomalBlcok()
+    NormalBlock GetNormalBlock()
     {
         List<NormalBlock> normalBlocks = new List<NormalBlock>();
         NormalBlock normalBlock = null;

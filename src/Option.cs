@@ -79,7 +79,7 @@ public class Option : MonoBehaviour
     /// showType holds the action the next click will perform, so it is flipped after each call; it
     /// starts from the value set in the Inspector.
     /// </summary>
-    public void PlayMoveAnmation()
+    public void PlayMoveAnimation()
     {
         switch (showType)
         {
@@ -113,7 +113,7 @@ public class Option : MonoBehaviour
 
     public void Awake()
     {
-        button.onClick.AddListener(PlayMoveAnmation);
+        button.onClick.AddListener(PlayMoveAnimation);
     }
 
     /// <summary>

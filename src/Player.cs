@@ -82,7 +82,7 @@ public class Player : MonoBehaviour
 
         // A single coroutine instance is kept so OnDeath can stop the same one that OnStartGame
         // started.
-        playAnimtionCoroutine = PlayAnimation();
+        playAnimationCoroutine = PlayAnimation();
     }
 
     public void OnUnlockSkin()
@@ -100,15 +100,15 @@ public class Player : MonoBehaviour
     {
         HideTrailing();
 
-        StopCoroutine(playAnimtionCoroutine);
+        StopCoroutine(playAnimationCoroutine);
     }
 
     public void OnStartGame()
     {
-        StartCoroutine(playAnimtionCoroutine);
+        StartCoroutine(playAnimationCoroutine);
     }
 
-    IEnumerator playAnimtionCoroutine;
+    IEnumerator playAnimationCoroutine;
     /// <summary>
     /// Assumes every trigger has a Block component; any other collider throws an exception here.
     /// </summary>
@@ -130,10 +130,10 @@ public class Player : MonoBehaviour
     {
         this.level = level; 
         Shake.ShakeDuration(PASS_LEVEL_DURATION);
-        StartCoroutine(DelayeChangeState());
+        StartCoroutine(DelayChangeState());
     }
 
-    IEnumerator DelayeChangeState()
+    IEnumerator DelayChangeState()
     {
         // Waits until the current jump has finished before switching to speed state.
         do
@@ -186,10 +186,10 @@ public class Player : MonoBehaviour
         while (true)
         {
             yield return new WaitForFixedUpdate();
-            float nextDisance= getNextYDistance();
+            float nextDistance= getNextYDistance();
             // Subtracts the value, so the up curve must return a negative value to move the player
             // upward.
-            transform.localPosition -= new Vector3(0, nextDisance*speed, 0);
+            transform.localPosition -= new Vector3(0, nextDistance*speed, 0);
         }
     }
 
@@ -219,7 +219,7 @@ public class Player : MonoBehaviour
         }
         else
         {
-            NomarlTrailingShow();
+            NormalTrailingShow();
         }
     }
     void HideTrailing()
@@ -235,7 +235,7 @@ public class Player : MonoBehaviour
         SpeedTrailing.SetActive(true);
     }
 
-    void NomarlTrailingShow()
+    void NormalTrailingShow()
     {
         nomarlTrailing.SetActive(true);
         SpeedTrailing.SetActive(false);

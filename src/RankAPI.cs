@@ -45,7 +45,7 @@ public class RankAPI
 
                 rankDatas.MineRankItemData = _mineRankItemData;
 
-                rankDatas.Caclu();
+                rankDatas.CalculateInRank();
                 callback?.Invoke(rankDatas);
             }
         });

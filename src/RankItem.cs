@@ -28,7 +28,7 @@ public class RankItem : MonoBehaviour
 
     public void SetRankView()
     {
-         SetLableImage();
+         SetLabelImage();
         playerNameText.text = playerName;
         playerScoreText.text = score.ToString();
         rankText.text = rank.ToString();
@@ -38,9 +38,9 @@ public class RankItem : MonoBehaviour
     /// sprites needs at least four entries: ranks 1 to 3 get their own badge, and any other rank,
     /// including 0 or a negative one, uses sprites[3].
     /// </summary>
-    void SetLableImage()
+    void SetLabelImage()
     {
-        Debug.Log("SetLableImage");
+        Debug.Log("SetLabelImage");
         if (rank == 1)
         {
             labelImage.sprite = sprites[0];

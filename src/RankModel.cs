@@ -18,7 +18,7 @@ public class RankItemData
 }
 
 /// <summary>
-/// InRank is only correct after Caclu has been called.
+/// InRank is only correct after CalculateInRank has been called.
 /// </summary>
 public class RankDatas
 {
@@ -32,7 +32,7 @@ public class RankDatas
         this.RankItemDatas=new List<RankItemData>();
     }
 
-    public void Caclu()
+    public void CalculateInRank()
     {
         if (this.RankItemDatas!=null&&this.MineRankItemData!=null)
         {

@@ -6,14 +6,14 @@ public class RankModule
     public void GetListData(Action<RankDatas> rankDatasActions)
     {
         _action = rankDatasActions;
-        RankAPI.GetListData(__Refresh);
+        RankAPI.GetListData(Refresh);
     }
 
     /// <summary>
     /// Keeps the latest result, and forwards it to the callback stored by the most recent
     /// GetListData call.
     /// </summary>
-    void __Refresh(RankDatas datas)
+    void Refresh(RankDatas datas)
     {
         _datas = datas;
         _action?.Invoke(datas);

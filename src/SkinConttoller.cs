@@ -33,7 +33,7 @@ public class SkinConttoller : MonoBehaviour
 
     public void OnEnable()
     {
-        SetSelecet();
+        SetSelect();
         clickActions = new UnityAction[buttons.Length];
         for (int i = 0; i < buttons.Length; i++)
         {
@@ -49,7 +49,7 @@ public class SkinConttoller : MonoBehaviour
     /// <summary>
     /// SelectSkinIndex must be inside buttons, or this throws on enable.
     /// </summary>
-    void SetSelecet()
+    void SetSelect()
     {
         buttons[lastSelectSkinIndex].button.image.sprite = selectSprite;
     }

@@ -36,7 +36,7 @@ public class SkinView : MonoBehaviour
     {
         curFloorSkin.CopyPropertiesFromMaterial(floorMaterial[index]);
         curObstacleSkin.CopyPropertiesFromMaterial(obstacleMaterila[index]);
-        gameBackgound.SetBackgound(index);
+        gameBackgound.SetBackground(index);
 
         selectIndex = index;
 
@@ -51,7 +51,7 @@ public class SkinView : MonoBehaviour
          gameObject.SetActive(true);
     }
 
-    public void ShowPerviewSkin(int index)
+    public void ShowPreviewSkin(int index)
     {
         previewSkin.iconImage.sprite = previewSkin.iconSprites[index];
     }
@@ -69,7 +69,7 @@ public class SkinView : MonoBehaviour
         OkButton.onClick.AddListener(Hide);
         // Preview index is capped at 6 to match the highest unlock level.
         previewindex = Math.Min(GameData.UnlockSkinLevel, 6);
-        ShowPerviewSkin(previewindex);
+        ShowPreviewSkin(previewindex);
     }
 
 
@@ -77,7 +77,7 @@ public class SkinView : MonoBehaviour
     {
         OkButton.onClick.RemoveListener(Hide);
         previewSkin.previewButton.onClick.RemoveListener(Show);
-        previewSkin.previewButton.onClick.RemoveListener(()=> ShowPerviewSkin(previewindex));
+        previewSkin.previewButton.onClick.RemoveListener(()=> ShowPreviewSkin(previewindex));
     }
 
     /// <summary>
@@ -113,7 +113,7 @@ public class SkinView : MonoBehaviour
         randNumber.MoveNext();
         int index = (int)randNumber.Current;
         SwapSkin(index);
-        ShowPerviewSkin(previewindex);
+        ShowPreviewSkin(previewindex);
     }
 
     void HideSkinPreview()

@@ -67,13 +67,13 @@ public class RuleTests : GameTest
     {
         RankDatas datas = new RankDatas { MineRankItemData = new RankItemData("Ann", "", 2, 5) };
         datas.RankItemDatas.Add(new RankItemData("Bob", "", 1, 9));
-        datas.Caclu();
+        datas.CalculateInRank();
         Assert.False(datas.InRank);
         datas.RankItemDatas.Add(new RankItemData("Ann", "", 2, 5));
-        datas.Caclu();
+        datas.CalculateInRank();
         Assert.True(datas.InRank);
         datas.MineRankItemData = null;
-        datas.Caclu();
+        datas.CalculateInRank();
         Assert.False(datas.InRank);
     }
 
