@@ -9,8 +9,7 @@ public class DifficultyObstacle : ObstacleType
     /// </summary>
     public DifficultyObstacle()
     {
-        int newR = GetRandNumber(5);
-        switch (newR)
+        switch (GetRandNumber(5))
         {
             case 1:
                 CreateDifficultyObstacle1();

@@ -8,8 +8,7 @@ public class EasyObstacle : ObstacleType
     /// </summary>
     public EasyObstacle()
     {
-        int newR = GetRandNumber(2);
-        switch (newR)
+        switch (GetRandNumber(2))
         {
             case 1:
                 StaticSector();

@@ -49,7 +49,7 @@ public class GameData
     {
         get
         {
-            return PlayerPrefs.GetInt("UnlockSkinLevel", 1); ;
+            return PlayerPrefs.GetInt("UnlockSkinLevel", 1);
         }
         set
         {

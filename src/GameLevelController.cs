@@ -107,10 +107,6 @@ public class GameLevelController : MonoBehaviour
             startPosition = new Vector3(0, startY - obstaclesConfig.levelInterval, 0);
         }
 
-        if (lastObserverCount == 0)
-        {
-            levelController.startPosition = startPosition;
-        }
         // Seeding with the level number gives the same layout for a level every time it is built.
         levelController.random = new System.Random(level);
         levelController.startPosition = startPosition;

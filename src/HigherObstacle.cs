@@ -5,8 +5,7 @@ public class HigherObstacle : ObstacleType
 {
     public HigherObstacle()
     {
-        int newRand = GetRandNumber(2);
-        switch (newRand)
+        switch (GetRandNumber(2))
         {
             case 1:
                 CreatHigher1();

@@ -47,7 +47,7 @@ public class LevelController : MonoBehaviour
     {
         // Share of floors still left. For example, 3 of 10 left gives 0.3, and 0.7 is reported as
         // done.
-        float progress =  (float)observableFloors.Count / (float)obstacleConstitute.GetTotalCount();
+        float progress =  (float)observableFloors.Count / obstacleConstitute.GetTotalCount();
         levelProgressChangeEvent?.Invoke(1 - progress);
 
         // The pass fires once, when the removal that empties the collection happens.

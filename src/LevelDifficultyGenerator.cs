@@ -110,8 +110,7 @@ public abstract class LevelDifficultyGenerator
         // A reward level skips the percentage mix entirely and has only round and empty floors.
         if (Reward)
         {
-            obstacleConstitute = CreateRewardLevel();
-            return obstacleConstitute;
+            return CreateRewardLevel();
         }
 
         obstacleConstitute.levelType = LevelType.Nomarl;
@@ -145,7 +144,6 @@ public abstract class LevelDifficultyGenerator
 
         // Every floor but the two round ones is empty.
         obstacleConstitute.nullObstacleCount = FloorCount - 2;
-        obstacleConstitute.levelType = LevelType.Reward;
 
         return obstacleConstitute;
     }

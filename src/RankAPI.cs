@@ -40,10 +40,7 @@ public class RankAPI
                     }
                 }
 
-                RankItemData _mineRankItemData;
-                _mineRankItemData = SplitRankDataJson(json["mine"]);
-
-                rankDatas.MineRankItemData = _mineRankItemData;
+                rankDatas.MineRankItemData = SplitRankDataJson(json["mine"]);
 
                 rankDatas.CalculateInRank();
                 callback?.Invoke(rankDatas);
