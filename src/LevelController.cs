@@ -127,7 +127,7 @@ public class LevelController : MonoBehaviour
     void ScrambledCreate()
     {
         // Works on a copy so the configured counts are not used up by the draws below.
-        ObstacleConstitute temp = new ObstacleConstitute(
+        ObstacleConstitute remaining = new ObstacleConstitute(
             obstacleConstitute.levelType,
             obstacleConstitute.easyObstacleCount,
             obstacleConstitute.mediumObstacleCount,
@@ -139,7 +139,7 @@ public class LevelController : MonoBehaviour
         obstacleTypes.Add(ObstacleFactory.CreateObstacle(ObstacleLevel.Round));
 
         // All Null entries go in first. RandObstacle later mixes empty slots through the stack.
-        for (int i = temp.nullObstacleCount; i > 0; i--)
+        for (int i = remaining.nullObstacleCount; i > 0; i--)
         {
             obstacleTypes.Add(ObstacleFactory.CreateObstacle(ObstacleLevel.Null));
         }
@@ -149,7 +149,7 @@ public class LevelController : MonoBehaviour
         // reaches zero as these four counts are spent.
         while (true)
         {
-            if (temp.GetObstacleFloorCount() == 0)
+            if (remaining.GetObstacleFloorCount() == 0)
             {
                 break;
             }
@@ -157,31 +157,31 @@ public class LevelController : MonoBehaviour
             switch ((ObstacleLevel)newRand)
             {
                 case ObstacleLevel.Easy:
-                    if (temp.easyObstacleCount > 0)
+                    if (remaining.easyObstacleCount > 0)
                     {
                         obstacleTypes.Add(ObstacleFactory.CreateObstacle(ObstacleLevel.Easy));
-                        temp.easyObstacleCount--;
+                        remaining.easyObstacleCount--;
                     }
                     break;
                 case ObstacleLevel.Medium:
-                    if (temp.mediumObstacleCount > 0)
+                    if (remaining.mediumObstacleCount > 0)
                     {
                         obstacleTypes.Add(ObstacleFactory.CreateObstacle(ObstacleLevel.Medium));
-                        temp.mediumObstacleCount--;
+                        remaining.mediumObstacleCount--;
                     }
                     break;
                 case ObstacleLevel.Higher:
-                    if (temp.higherObstacleCount > 0)
+                    if (remaining.higherObstacleCount > 0)
                     {
                         obstacleTypes.Add(ObstacleFactory.CreateObstacle(ObstacleLevel.Higher));
-                        temp.higherObstacleCount--;
+                        remaining.higherObstacleCount--;
                     }
                     break;
                 case ObstacleLevel.Difficulty:
-                    if (temp.difficultyObstacleCount > 0)
+                    if (remaining.difficultyObstacleCount > 0)
                     {
                         obstacleTypes.Add(ObstacleFactory.CreateObstacle(ObstacleLevel.Difficulty));
-                        temp.difficultyObstacleCount--;
+                        remaining.difficultyObstacleCount--;
                     }
                     break;
             }
@@ -198,41 +198,41 @@ public class LevelController : MonoBehaviour
 
         // Counts, per tier, the obstacles swapped out for Null, so RandomAddedObstacle can put
         // them back elsewhere.
-        ObstacleConstitute temp = new ObstacleConstitute();
+        ObstacleConstitute cutCounts = new ObstacleConstitute();
 
         // Skips the first and last entries, which stay Round.
         for (int i = 1; i < obstacleTypes.Count - 1; i ++)
         {
             ObstacleType obstacle = obstacleTypes[i];
-            obstacleNumber = RandomCutObstacle(obstacleNumber, temp, i, obstacle);
+            obstacleNumber = RandomCutObstacle(obstacleNumber, cutCounts, i, obstacle);
         }
 
-        RandomAddedObstacle(temp);
+        RandomAddedObstacle(cutCounts);
     }
 
-    private int RandomCutObstacle(int obstacleNumber, ObstacleConstitute temp, int i, ObstacleType obstacle)
+    private int RandomCutObstacle(int obstacleNumber, ObstacleConstitute cutCounts, int i, ObstacleType obstacle)
     {
         if (obstacle is EasyObstacle || obstacle is MediumObstacle || obstacle is HigherObstacle || obstacle is DifficultyObstacle)
         {
-            // About 30% of tier obstacles become Null, and their tier is recorded in temp.
+            // About 30% of tier obstacles become Null, and their tier is recorded in cutCounts.
             if (UnityEngine.Random.Range(0.0f, 1.0f) < 0.3f)
             {
                 obstacleTypes[i] = ObstacleFactory.CreateObstacle(ObstacleLevel.Null);
                 if (obstacle is EasyObstacle)
                 {
-                    temp.easyObstacleCount++;
+                    cutCounts.easyObstacleCount++;
                 }
                 else if (obstacle is MediumObstacle)
                 {
-                    temp.mediumObstacleCount++;
+                    cutCounts.mediumObstacleCount++;
                 }
                 else if (obstacle is HigherObstacle)
                 {
-                    temp.higherObstacleCount++;
+                    cutCounts.higherObstacleCount++;
                 }
                 else if (obstacle is DifficultyObstacle)
                 {
-                    temp.difficultyObstacleCount++;
+                    cutCounts.difficultyObstacleCount++;
                 }
             }
             else
@@ -244,66 +244,67 @@ public class LevelController : MonoBehaviour
         return obstacleNumber;
     }
 
-    private void RandomAddedObstacle(ObstacleConstitute temp)
+    private void RandomAddedObstacle(ObstacleConstitute cutCounts)
     {
         // Walks backward from the second-to-last entry down to index 2, so index 1 is never
         // refilled.
         for (int i = obstacleTypes.Count - 2; i > 1 ; i--)
         {
             var value = UnityEngine.Random.Range(0.0f, 1.0f);
-            if (temp.GetObstacleFloorCount() == 0)
+            if (cutCounts.GetObstacleFloorCount() == 0)
             {
                 break;
             }
             //*  target 障碍类型
             var target = obstacleTypes[i];
-            // Only non-tier slots are refilled, each with about a 70% chance, until temp runs out.
+            // Only non-tier slots are refilled, each with about a 70% chance, until cutCounts runs
+            // out.
             if (!(target is EasyObstacle || target is MediumObstacle || target is HigherObstacle || target is DifficultyObstacle))
             {
                 if (value > 0.3f)
                 {
                     // Range with ints excludes the upper bound, so this gives 0 to 3.
                     ObstacleLevel newRand = (ObstacleLevel)UnityEngine.Random.Range(0, 4);
-                    ChangeObstacle(temp, i, newRand);
+                    ChangeObstacle(cutCounts, i, newRand);
                 }
             }
         }
     }
 
     /// <summary>
-    /// If the chosen tier has none left in temp, the slot keeps its Null. No tier ends up with more
-    /// than it started with.
+    /// If the chosen tier has none left in cutCounts, the slot keeps its Null. No tier ends up with
+    /// more than it started with.
     /// </summary>
-    private void ChangeObstacle(ObstacleConstitute temp, int i, ObstacleLevel randType)
+    private void ChangeObstacle(ObstacleConstitute cutCounts, int i, ObstacleLevel randType)
     {
         switch (randType)
         {
             case ObstacleLevel.Easy:
-                if (temp.easyObstacleCount > 0)
+                if (cutCounts.easyObstacleCount > 0)
                 {
                     obstacleTypes[i] = ObstacleFactory.CreateObstacle(ObstacleLevel.Easy);
-                    temp.easyObstacleCount--;
+                    cutCounts.easyObstacleCount--;
                 }
                 break;
             case ObstacleLevel.Medium:
-                if (temp.mediumObstacleCount > 0)
+                if (cutCounts.mediumObstacleCount > 0)
                 {
                     obstacleTypes[i] = ObstacleFactory.CreateObstacle(ObstacleLevel.Medium);
-                    temp.mediumObstacleCount--;
+                    cutCounts.mediumObstacleCount--;
                 }
                 break;
             case ObstacleLevel.Higher:
-                if (temp.higherObstacleCount > 0)
+                if (cutCounts.higherObstacleCount > 0)
                 {
                     obstacleTypes[i] = ObstacleFactory.CreateObstacle(ObstacleLevel.Higher);
-                    temp.higherObstacleCount--;
+                    cutCounts.higherObstacleCount--;
                 }
                 break;
             case ObstacleLevel.Difficulty:
-                if (temp.difficultyObstacleCount > 0)
+                if (cutCounts.difficultyObstacleCount > 0)
                 {
                     obstacleTypes[i] = ObstacleFactory.CreateObstacle(ObstacleLevel.Difficulty);
-                    temp.difficultyObstacleCount--;
+                    cutCounts.difficultyObstacleCount--;
                 }
                 break;
         }

@@ -166,11 +166,11 @@ public class Player : MonoBehaviour
     {
         if (isJump)
         {
-            float a = transform.localPosition.y-startJumpY;
-            upSpeed = Mathf.Lerp(startUpSpeed, minUpSpeed, a / height);
+            float risen = transform.localPosition.y-startJumpY;
+            upSpeed = Mathf.Lerp(startUpSpeed, minUpSpeed, risen / height);
 
             // At the peak the player switches to falling, and upSpeed is reset for the next jump.
-            if (a >= height)
+            if (risen >= height)
             {
                 getNextYDistance = GetDownAnimationCurveValue;
                 isJump = false;
@@ -204,9 +204,9 @@ public class Player : MonoBehaviour
     /// </summary>
     public float GetDownAnimationCurveValue()
     {
-        float a = transform.localPosition.y - startJumpY;
+        float risen = transform.localPosition.y - startJumpY;
 
-        downSpeed = Mathf.Lerp(minDownSpeed, maxDownSpeed, 1 - a / height);
+        downSpeed = Mathf.Lerp(minDownSpeed, maxDownSpeed, 1 - risen / height);
 
         return downSpeed * Time.fixedDeltaTime;
     }
