@@ -6,13 +6,13 @@ using UnityEngine;
 public class PlayerController
 {
     public float speed;
-    public float hight;
+    public float height;
     public Rigidbody _rigidbody;
 
-    public PlayerController(float speed, float hight, Rigidbody _rigidbody)
+    public PlayerController(float speed, float height, Rigidbody _rigidbody)
     {
         this.speed = speed;
-        this.hight = hight;
+        this.height = height;
         this._rigidbody = _rigidbody;
     }
 }

@@ -10,7 +10,7 @@ public class ScoreEvent : UnityEvent<int> { }
 public class ScoreManager
 {
     public int level;
-    public int continiousCount;
+    public int continuousCount;
     public ScoreEvent scoreEvent;
     public bool additional;
 
@@ -18,7 +18,7 @@ public class ScoreManager
     {
         this.scoreEvent = scoreEvent;
         this.level = level;
-        this.continiousCount = 0;
+        this.continuousCount = 0;
         this.additional = false;
     }
     public void FireScore()
